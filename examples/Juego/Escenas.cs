@@ -18,9 +18,13 @@ public static class Escenas {
 		Correr();
 	}
 
-	/// <summary>Runs frames until the animations, the count and any request are over.</summary>
+	/// <summary>Runs frames until the animations, the count and any request are over: 150 frames
+	/// (3 s of game time) after the last one that still had a coroutine running.</summary>
 	public static void Correr(){
-		for(int i=0;i<150 || Host.Busy;i++){
+		for(int libres=0;libres<150;libres++){
+			if(Host.Busy){
+				libres=0;
+			}
 			Host.Frame();
 		}
 	}
