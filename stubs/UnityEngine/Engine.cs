@@ -16,7 +16,6 @@ namespace UnityEngine {
 			} else if(obj is GameObject objeto){
 				foreach(GameObject hijo in GameObject.all.ToArray()){
 					if(hijo.EsHijoDe(objeto)){
-						hijo.destroyed=true;
 						hijo.components.ForEach(c => c.destroyed=true);
 						GameObject.all.Remove(hijo);
 					}
