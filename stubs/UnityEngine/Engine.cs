@@ -7,8 +7,6 @@ using System.Collections.Generic;
 namespace UnityEngine {
 
 	public class Object {
-		internal bool destroyed;
-
 		public static void Destroy (Object obj){
 			if(obj is Component componente){
 				componente.destroyed=true;
@@ -88,6 +86,7 @@ namespace UnityEngine {
 	}
 
 	public class Component : Object {
+		internal bool destroyed;
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 
