@@ -247,7 +247,7 @@ public class DatosScript : MonoBehaviour {
 
 			///definir en cuanto se aumentara en 1 segundo el numero
 
-			int porcentajeDelSegundo=eleccion1.numBusquedas/100;
+			int porcentajeDelSegundo=Mathf.Max(1,eleccion1.numBusquedas/100);
 
 			///definir si al aumentar el porcentaje restante se pasa
 			int restante=eleccion1.numBusquedas-numAvance;
@@ -268,7 +268,7 @@ public class DatosScript : MonoBehaviour {
 
 			///definir en cuanto se aumentara en 1 segundo el numero
 
-			int porcentajeDelSegundo=eleccion2.numBusquedas/100;
+			int porcentajeDelSegundo=Mathf.Max(1,eleccion2.numBusquedas/100);
 
 			///definir si al aumentar el porcentaje restante se pasa
 			int restante=eleccion2.numBusquedas-numAvance;

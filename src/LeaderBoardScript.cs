@@ -25,6 +25,7 @@ public class LeaderBoardScript : MonoBehaviour {
 		}
 
 		if(php.terminoInsertarLeaderBoard){
+			VariablesGlobalesScript.variablesGlobales.puntajeMasAlto=VariablesGlobalesScript.variablesGlobales.puntajeFinal;
 			CargarLeaderBoard();
 			php.terminoInsertarLeaderBoard=false;
 		}
@@ -41,7 +42,6 @@ public class LeaderBoardScript : MonoBehaviour {
 			VariablesGlobalesScript.variablesGlobales.puntajeFinal>VariablesGlobalesScript.variablesGlobales.puntajeMasAlto){
 			PlayerPrefs.SetString("User",nomUsuario);
 			php.InsertarLeaderBoard(nomUsuario,VariablesGlobalesScript.variablesGlobales.puntajeFinal);
-			VariablesGlobalesScript.variablesGlobales.puntajeMasAlto=VariablesGlobalesScript.variablesGlobales.puntajeFinal;
 		}
 		else{
 			CargarLeaderBoard();

@@ -28,14 +28,15 @@ public class PHPScript : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(download.error)){
 			print("Error downloading: "+download.error);
+			textoCargado=string.Empty;
 		}
 		else {
 
 			textoCargado=download.text;
-			terminoCargarLeaderBoard=true;
-
-			download.Dispose();
 		}
+		terminoCargarLeaderBoard=true;
+
+		download.Dispose();
 	}
 
 	public void InsertarLeaderBoard(string nick,int puntaje){
@@ -58,11 +59,12 @@ public class PHPScript : MonoBehaviour {
 
 		if(!string.IsNullOrEmpty(download.error)){
 			print("Error downloading: "+download.error);
+			CargarLeaderBoard();
 		}
 		else {
 			terminoInsertarLeaderBoard=true;
-			download.Dispose();
 		}
+		download.Dispose();
 	}
 
 

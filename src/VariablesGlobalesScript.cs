@@ -14,7 +14,7 @@ public class VariablesGlobalesScript : MonoBehaviour {
 	void Awake(){
 
 		if(variablesGlobales!=null){
-			Destroy(variablesGlobales);
+			Destroy(gameObject);
 		}
 		else{
 			variablesGlobales=this;

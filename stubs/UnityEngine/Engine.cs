@@ -172,6 +172,10 @@ namespace UnityEngine {
 		public static float Abs (float f){
 			return Math.Abs(f);
 		}
+
+		public static int Max (int a, int b){
+			return Math.Max(a, b);
+		}
 	}
 
 	public static class Random {

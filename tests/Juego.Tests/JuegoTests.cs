@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using GoogleMobileAds.Api;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>The game's jobs, played on the scenes that the example builds, press by press.</summary>
@@ -44,6 +45,10 @@ public class JuegoTests {
 		Assert.False(manejador.inicioPanel.gameObject.activeSelf);
 		Escenas.Presionar("ReiniciarJuego");
 		Assert.False(Escenas.Buscar<ManejadorBotonesScript>().inicioPanel.gameObject.activeSelf);
+
+		SceneManager.LoadScene(Escenas.Arranque);
+		Escenas.Correr();
+		Assert.Same(VariablesGlobalesScript.variablesGlobales, Escenas.Buscar<VariablesGlobalesScript>());
 	}
 
 	[Fact]
@@ -59,6 +64,17 @@ public class JuegoTests {
 		Assert.Equal(datos.eleccion1.texto, datos.eleccion1Texto.text);
 		Assert.True(datos.eleccion1MayorMenor.gameObject.activeSelf);
 		Assert.False(datos.finalJuegoPanel.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void ACountUnderAHundredRunsUpOnEitherSide () {
+		DatosScript datos=Arrancar();
+		foreach(bool lado2 in new bool[]{true,false}){
+			(lado2 ? datos.eleccion2 : datos.eleccion1).numBusquedas=50;
+			Adivinar(datos,true);
+			Assert.Equal("50", (lado2 ? datos.eleccion2Numero : datos.eleccion1Numero).text);
+		}
+		Assert.Equal(2, datos.puntajeActual);
 	}
 
 	[Fact]

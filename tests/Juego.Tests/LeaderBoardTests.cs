@@ -68,15 +68,16 @@ public class LeaderBoardTests : IDisposable {
 	}
 
 	[Fact]
-	public void WithNoServerTheLoadingStaysUpAndTheGameGoesOn () {
+	public void WithNoServerTheLoadingClosesAndTheScoreCanBeSentAgain () {
 		HttpClient.DefaultProxy=new WebProxy("http://127.0.0.1:1");
 		LeaderBoardScript leaderBoard=JugarHasta(1);
 		Escenas.Presionar("nick Ana");
 
 		Escenas.Presionar("InsertarLeaderBoard");
+		Assert.False(leaderBoard.cargando.gameObject.activeSelf);
 
-		Assert.True(leaderBoard.cargando.gameObject.activeSelf);
-		Escenas.Presionar("ReiniciarJuego");
-		Assert.Equal("Best: 1", Escenas.Buscar<DatosScript>().txtScoreBest.text);
+		IniciarServidor();
+		Escenas.Presionar("InsertarLeaderBoard");
+		Assert.Equal("Ana", leaderBoard.logins[0].text);
 	}
 }
