@@ -79,5 +79,7 @@ public class LeaderBoardTests : IDisposable {
 		IniciarServidor();
 		Escenas.Presionar("InsertarLeaderBoard");
 		Assert.Equal("Ana", leaderBoard.logins[0].text);
+		Escenas.Presionar("ReiniciarJuego");
+		Assert.Equal("Best: 1", Escenas.Buscar<DatosScript>().txtScoreBest.text);
 	}
 }
