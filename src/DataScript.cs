@@ -105,19 +105,13 @@ public class DataScript : MonoBehaviour {
 	/// BuscarNombre apply.
 	/// </summary>
 	public string BuscarBusquedas (int codigo){
-		string nombre = string.Empty;
-		
-		nombre = numBusquedasFin[codigo];
-		return nombre;
+		return numBusquedasFin[codigo];
 	}
 	/// <summary>
 	/// Returns the image credit line for topic codigo. The same index rules apply.
 	/// </summary>
 	public string BuscarLicencia (int codigo){
-		string nombre = string.Empty;
-		
-		nombre = licenciasFin[codigo];
-		return nombre;
+		return licenciasFin[codigo];
 	}
 	/// <summary>
 	/// Returns the Inspector-assigned sprite for topic codigo. If fewer sprites are assigned than
@@ -125,8 +119,6 @@ public class DataScript : MonoBehaviour {
 	/// null.
 	/// </summary>
 	public Sprite BuscarImagen (int codigo){
-		Sprite nombre = null;
-		nombre = imagenes [codigo];
-		return nombre;
+		return imagenes [codigo];
 	}
 }
