@@ -154,7 +154,7 @@ public class DatosScript : MonoBehaviour {
 
 		if(palGanador==palMayor || eleccion1.numBusquedas==eleccion2.numBusquedas){
 			///Gano
-			pasoPreguntas=true;;
+			pasoPreguntas=true;
 		}
 		else{
 			///Perdio
@@ -260,9 +260,7 @@ public class DatosScript : MonoBehaviour {
 				termino=true;
 			}
 
-			string palabraFinal=string.Format("{0:n0}",numAvance); 
-
-			eleccion1Numero.text=palabraFinal;				
+			eleccion1Numero.text=string.Format("{0:n0}",numAvance);				
 		}
 		else{
 
@@ -281,9 +279,7 @@ public class DatosScript : MonoBehaviour {
 				termino=true;
 			}
 
-			string palabraFinal=string.Format("{0:n0}",numAvance); 
-
-			eleccion2Numero.text=palabraFinal;
+			eleccion2Numero.text=string.Format("{0:n0}",numAvance);
 
 		}
 
